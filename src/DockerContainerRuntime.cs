@@ -25,3 +25,5 @@ class DockerContainerRuntime<RT> : IContainerRuntime<RT>
             dockerClient.Volumes.CreateAsync(new VolumesCreateParameters(), rt.CancellationToken).ToValue())
         select (IContainerRuntimeContext<RT>) new DockerContainerRuntimeContext<RT>(dockerClient, volumeResponse);
 }
+
+record DockerContainerRuntimeContext<RT>(DockerClient DockerClient, VolumeResponse VolumeResponse) : IContainerRuntimeContext<RT>;

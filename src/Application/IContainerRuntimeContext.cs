@@ -1,0 +1,3 @@
+namespace DamnSmallCI.Application;
+
+public interface IContainerRuntimeContext<RT>;
