@@ -23,6 +23,7 @@ class DockerContainerRuntime<RT> : IContainerRuntime<RT>
         from dockerClient in Eff<RT, DockerClient>(rt => new DockerClientConfiguration().CreateClient())
         from volumeResponse in Aff<RT, VolumeResponse>(rt =>
             dockerClient.Volumes.CreateAsync(new VolumesCreateParameters(), rt.CancellationToken).ToValue())
+            .MapFail(e => { dockerClient.Dispose(); return e; })
         select (IContainerRuntimeContext<RT>) new DockerContainerRuntimeContext<RT>(dockerClient, volumeResponse);
 }
 
